@@ -369,6 +369,18 @@ namespace Brimeto.Ssi.Driver.MockBase
         }
 
         /// <summary>
+        /// Stops the movement that StartJoystick began.
+        /// </summary>
+        public virtual void StopJoystick()
+        {
+            WaitTimeOut( 500 );
+            // After the same half-second delay both speeds go back to zero, so the next timer tick
+            // no longer moves the angles.
+            m_horizontalSpeed = 0.0;
+            m_verticalSpeed = 0.0;
+        }
+
+        /// <summary>
         /// Set the horizontal angle adjustment used in the GetTilt command.
         /// </summary>
         /// <param name="value">The adjust value used in the GetTilt command.</param>
