@@ -18,13 +18,7 @@ namespace Brimeto.Ssi.DriverCommon
         /// <param name="license">Licensing information of the application.</param>
         protected DriverBase(IApplicationLicense license)
         {
-            License = license;
         }
-
-        /// <summary>
-        /// Licensing information of the application.
-        /// </summary>
-        protected IApplicationLicense License { get; private set; }
     }
 
     /// <summary>
