@@ -39,7 +39,7 @@ namespace Brimeto.Ssi.Driver.MockBase.Tests
                 Assert.Throws<ArgumentException>(() => sensor.CreateConnectionParameter(default(ConnectionParameterType)));
 
                 sensor.Simulator.IsBusy = true;
-                Assert.Throws<SensorBusyException>(() => sensor.Disconnect());
+                Assert.Throws<SensorBusyException>(() => sensor.ThrowSensorErrors());
                 sensor.Simulator.IsBusy = false;
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Brimeto.Ssi.Driver.MockBase.Tests
@@ -55,6 +56,7 @@ namespace Brimeto.Ssi.Driver.MockBase.Tests
             MockSimulatorBase.WaitTimeOut(100);
 
             Assert.Equal(ticksOnDispose, ticks);
+            Assert.True(Task.Run(simulator.Dispose).Wait(2000));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using Brimeto.Ssi.Connection;
 using Brimeto.Ssi.DriverCommon.Interfaces.Tilt;
+using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.Tilt;
 using Xunit;
 
@@ -39,10 +40,12 @@ namespace Brimeto.Ssi.Driver.MockBase.Tests
                 Assert.Equal(0, count);
 
                 tilt.StartStreamingTiltValues();
+                Assert.Equal(StreamingState.Started, tilt.StreamingState);
                 MockSimulatorBase.WaitTimeOut(200);
                 Assert.True(count > 0);
 
                 tilt.StopStreamingTiltValues();
+                Assert.Equal(StreamingState.NotStarted, tilt.StreamingState);
                 MockSimulatorBase.WaitTimeOut(50);
                 Interlocked.Exchange(ref count, 0);
                 MockSimulatorBase.WaitTimeOut(200);

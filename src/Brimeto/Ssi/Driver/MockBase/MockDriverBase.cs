@@ -322,9 +322,9 @@ namespace Brimeto.Ssi.Driver.MockBase
         /// </summary>
         public override void Disconnect()
         {
-            // Verify that we are connected and not busy.
-            ThrowSensorErrors();
-            // The state has already passed the connected and not-busy checks. From here it is
+            // Verify that we are connected; a busy sensor is waited on below.
+            ThrowSensorErrors(true);
+            // The state has already passed the connected check. From here it is
             // Disconnecting until the outcome below.
             ConnectionState = ConnectionState.Disconnecting;
             // This is the simulated disconnect delay of 100 ms. It elapses before the busy wait.
@@ -426,7 +426,9 @@ namespace Brimeto.Ssi.Driver.MockBase
                 {
                     Simulator.Dispose();
                 }
+                m_cancelPending.Close();
             }
+            base.Dispose(disposing);
         }
         #endregion
     }

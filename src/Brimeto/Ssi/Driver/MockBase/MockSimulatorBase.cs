@@ -13,9 +13,10 @@ namespace Brimeto.Ssi.Driver.MockBase
     {
         /// <summary>
         /// The random number generator; used to calculate adjustment errors
-        /// for the mock instrument.
+        /// for the mock instrument. The shared instance is safe to use from the timer thread
+        /// and a caller's thread at once.
         /// </summary>
-        private readonly Random          m_random = new Random();
+        private readonly Random          m_random = Random.Shared;
         /// <summary>
         /// This gets signaled when the mock instrument is no longer busy turning
         /// </summary>
@@ -211,11 +212,15 @@ namespace Brimeto.Ssi.Driver.MockBase
             }
             set
             {
-                // Waiters are signalled before the flag clears. Setting true does not reset the
-                // event; only WaitOnNoLongerBusy resets it.
+                // Waiters are signalled before the flag clears. Setting true resets the event, so
+                // that waiters block until the instrument is no longer busy.
                 if( !value )
                 {
                     m_noLongerBusyEvent.Set();
+                }
+                else
+                {
+                    m_noLongerBusyEvent.Reset();
                 }
                 m_isBusy = value;
             }
@@ -256,7 +261,6 @@ namespace Brimeto.Ssi.Driver.MockBase
             {
                 // This returns at once when the instrument is not busy. Otherwise it waits up to
                 // 20 s and throws InvalidOperationException on timeout.
-                m_noLongerBusyEvent.Reset();
                 if( ! (m_noLongerBusyEvent.WaitOne( 20000, false )) )
                 { throw new InvalidOperationException( "Mock simulator base is still blocked waiting to be released." ); }
             }
@@ -301,11 +305,12 @@ namespace Brimeto.Ssi.Driver.MockBase
                 if( Math.Abs( m_idleAngles.VerticalAngle - targetedAngles.VerticalAngle ) > 0.1 )
                 { deltaVertical = Math.Abs(m_idleAngles.VerticalAngle - targetedAngles.VerticalAngle) / 5.0; }
                 else deltaVertical = 0;
-                // Each step starts from a noisy copy of the current angles, not the exact ones.
+                // Each step starts from a noisy copy of the current angles, not the exact ones, and
+                // the vertical step builds on the horizontal one.
                 var randomizedIdleAngles = GetRandomizedIdleAngles();
                 var aDif = m_idleAngles.HorizontalAngle - targetedAngles.HorizontalAngle;
                 if( Math.Abs( aDif ) > 0.1 )
-                { m_idleAngles = SphericalAngles.Add( randomizedIdleAngles, -deltaHorizontal * Math.Sign( aDif ), 0.0 ); }
+                { randomizedIdleAngles = m_idleAngles = SphericalAngles.Add( randomizedIdleAngles, -deltaHorizontal * Math.Sign( aDif ), 0.0 ); }
                 var rDif = m_idleAngles.VerticalAngle - targetedAngles.VerticalAngle;
                 if( Math.Abs( rDif ) > 0.1 )
                 {
@@ -459,7 +464,8 @@ namespace Brimeto.Ssi.Driver.MockBase
         /// <param name="disposing"></param>
         private void Dispose( bool disposing )
         {
-            if( !disposing )
+            // A second Dispose returns at once, as the timer thread has already exited.
+            if( !disposing || m_isDisposing )
                 return;
             // If a turn is in progress, this waits up to 20 s for it to end and throws on timeout,
             // leaving the timer thread running.
@@ -478,6 +484,8 @@ namespace Brimeto.Ssi.Driver.MockBase
             m_isDisposing = true;
             // Block until the disposed event is released
             m_disposedEvent.WaitOne();
+            m_disposedEvent.Close();
+            m_noLongerBusyEvent.Close();
         }
 
         /// <summary>
@@ -495,9 +503,10 @@ namespace Brimeto.Ssi.Driver.MockBase
             // The joystick speeds are added on every tick, so they are amounts per tick, not per
             // second. The tilt event below sees the moved angles.
             m_idleAngles = SphericalAngles.Add( GetRandomizedIdleAngles(), m_horizontalSpeed, m_verticalSpeed );
-            if (m_tiltChangedTicksEventHandler != null)
+            var tiltHandler = m_tiltChangedTicksEventHandler;
+            if (tiltHandler != null)
             {
-                m_tiltChangedTicksEventHandler(this, new TiltChangedEventArgs(GetTilt()));
+                tiltHandler(this, new TiltChangedEventArgs(GetTilt()));
             }
         }
 

@@ -50,13 +50,12 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
         {
             ((BatteryPowerSource) battA).ChargingState = BatteryChargingState.Notcharging;
             ((BatteryPowerSource) battB).ChargingState = BatteryChargingState.Notcharging;
-            // Both batteries start charging from zero, so they reach 100 on the same tick. On that
-            // tick execution falls through below, so battery A also drains to 99 and a second
-            // change event is raised.
+            // Both batteries start charging from zero, so they reach 100 on the same tick.
             CurrentPowerSource = battA;
             this.IsPowerBad = false;
         }
         OnCurrentPowerSourceChanged(sensor, new PowerSourceEventArgs(CurrentPowerSource));
+        return;
       }
       InternalBattery battery = this.CurrentPowerSource as InternalBattery;
       if(battery == null )

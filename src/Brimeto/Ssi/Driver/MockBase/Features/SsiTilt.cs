@@ -45,33 +45,33 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
         }
 
         /// <summary>
-        /// Steps through NotStarted to StartPending, so observers of StreamingState see both
+        /// Steps through StartPending to Started, so observers of StreamingState see both
         /// transitions in order.
         /// </summary>
         public override void StartStreamingTiltValues()
         {
             MockSensor.ThrowSensorErrors();
 
-            StreamingState = StreamingState.NotStarted;
+            StreamingState = StreamingState.StartPending;
 
             _TiltStreamingMode = true;
 
-            StreamingState = StreamingState.StartPending;
+            StreamingState = StreamingState.Started;
         }
 
         /// <summary>
-        /// Mirrors the start sequence: Started then StopPending, with the mode flag cleared between
-        /// the two.
+        /// Mirrors the start sequence: StopPending then NotStarted, with the mode flag cleared
+        /// between the two.
         /// </summary>
         public override void StopStreamingTiltValues()
         {
             MockSensor.ThrowSensorErrors();
 
-            StreamingState = StreamingState.Started;
+            StreamingState = StreamingState.StopPending;
 
             _TiltStreamingMode = false;
 
-            StreamingState = StreamingState.StopPending;
+            StreamingState = StreamingState.NotStarted;
 
         }
 
