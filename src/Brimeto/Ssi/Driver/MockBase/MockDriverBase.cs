@@ -324,8 +324,8 @@ namespace Brimeto.Ssi.Driver.MockBase
         {
             // Verify that we are connected; a busy sensor is waited on below.
             ThrowSensorErrors(true);
-            // The state has already passed the connected check. From here it is
-            // Disconnecting until the outcome below.
+            // The state has already passed the connected check. From here it is Disconnecting until
+            // the outcome below.
             ConnectionState = ConnectionState.Disconnecting;
             // This is the simulated disconnect delay of 100 ms. It elapses before the busy wait.
             MockSimulatorBase.WaitTimeOut(m_disconnectTimeOut);
