@@ -44,12 +44,12 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
       // raised every charging tick.
       if(currentPowerSource != null)
       {
-        ((BatteryPowerSource) battA).Level++;
-        ((BatteryPowerSource) battB).Level++;
-        if (((BatteryPowerSource) battA).Level == 100)
+        battA.Level++;
+        battB.Level++;
+        if (battA.Level == 100)
         {
-            ((BatteryPowerSource) battA).ChargingState = BatteryChargingState.Notcharging;
-            ((BatteryPowerSource) battB).ChargingState = BatteryChargingState.Notcharging;
+            battA.ChargingState = BatteryChargingState.Notcharging;
+            battB.ChargingState = BatteryChargingState.Notcharging;
             // Both batteries start charging from zero, so they reach 100 on the same tick.
             CurrentPowerSource = battA;
             this.IsPowerBad = false;
@@ -61,9 +61,9 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
       if(battery == null )
         return;
 
-      if (((BatteryPowerSource)battery).Level != 0)
+      if (battery.Level != 0)
       {
-        ((BatteryPowerSource) battery).Level--;
+        battery.Level--;
       }
       else
       {
@@ -76,8 +76,8 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
           return;
         }
         CurrentPowerSource = extPower;
-        ((BatteryPowerSource)battA).ChargingState = BatteryChargingState.Charging;
-        ((BatteryPowerSource)battB).ChargingState = BatteryChargingState.Charging;
+        battA.ChargingState = BatteryChargingState.Charging;
+        battB.ChargingState = BatteryChargingState.Charging;
         this.IsPowerBad = true;
       }
       OnCurrentPowerSourceChanged(sensor, new PowerSourceEventArgs(CurrentPowerSource));
