@@ -89,8 +89,7 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
 
         private void ProcessStartJoystick(IJoystickTurn turn)
         {
-            JoystickTurnType turnType = turn.Type;
-            switch (turnType)
+            switch (turn.Type)
             {
                 case JoystickTurnType.Variable:
                     // The cast throws InvalidCastException if the object does not implement the

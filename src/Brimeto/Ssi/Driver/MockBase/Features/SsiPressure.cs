@@ -33,9 +33,8 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
     {
       // Configured sensor errors take precedence over any reading.
       _sensor.ThrowSensorErrors(true);
-      Random random = new Random();
       // NextDouble is in [0, 1), so readings fall in [950, 1050); 0.25 gives -0.25*100+1000 = 975.
-      return (random.NextDouble() - 0.5)*100 + 1000;
+      return (new Random().NextDouble() - 0.5)*100 + 1000;
     }
 
     #endregion

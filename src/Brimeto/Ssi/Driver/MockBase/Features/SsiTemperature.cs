@@ -33,10 +33,8 @@ namespace Brimeto.Ssi.Driver.MockBase.Features
     {
       // Configured sensor errors take precedence over any reading.
       _sensor.ThrowSensorErrors(true);
-      Random r = new Random();
-        // The result is in [19, 21); 0.75 gives 0.25*2+20 = 20.5.
-        return (r.NextDouble() - 0.5) * 2 + 20;
-
+      // The result is in [19, 21); 0.75 gives 0.25*2+20 = 20.5.
+      return (new Random().NextDouble() - 0.5) * 2 + 20;
     }
 
     #endregion
