@@ -101,8 +101,8 @@ namespace Brimeto.Ssi.Driver.MockBase
             // This thread is not a background thread, so it keeps the process alive until Dispose
             // stops it. It starts inside the base constructor, so OnInstrumentTimerTicks can run
             // before a derived constructor has finished.
-            var InstrumentTimerThread = new Thread( InstrumentTimerProc );
-            InstrumentTimerThread.Start();
+            var instrumentTimerThread = new Thread( InstrumentTimerProc );
+            instrumentTimerThread.Start();
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Brimeto.Ssi.Driver.MockBase
 
         /*  EVENTS  */
 
-        #region IMockInstrumentHw Members
+        #region Events
         /// <summary>
         /// The event that gets raised when the instrument timer ticks. The default
         /// value is 500 ms.
@@ -137,36 +137,36 @@ namespace Brimeto.Ssi.Driver.MockBase
         {
             add
             {
-                EventHandler LocalNew, Temp;
+                EventHandler combined, current;
                 do
                 {
                     // Lock-free add. The new list is built from a snapshot and published only if
                     // no other thread changed the field in the meantime; otherwise the loop
                     // retries. Delegates are immutable, so the snapshot stays valid.
-                    Temp = m_instrumentTimerTicksEventHandler;
-                    LocalNew = ( EventHandler )Delegate.Combine( Temp, value );
-                } while( !ReferenceEquals( System.Threading.Interlocked
-                    .CompareExchange( ref m_instrumentTimerTicksEventHandler, LocalNew, Temp ), Temp ) );
+                    current = m_instrumentTimerTicksEventHandler;
+                    combined = ( EventHandler )Delegate.Combine( current, value );
+                } while( !ReferenceEquals( Interlocked
+                    .CompareExchange( ref m_instrumentTimerTicksEventHandler, combined, current ), current ) );
             }
             remove
             {
-                EventHandler LocalNew, Temp;
+                EventHandler combined, current;
                 do
                 {
                     // This uses the same retry pattern as add. Removing a handler that is not
                     // registered leaves the list unchanged, and removing the last one leaves the
                     // field null.
-                    Temp = m_instrumentTimerTicksEventHandler;
-                    LocalNew = ( EventHandler )Delegate.Remove( Temp, value );
-                } while( !ReferenceEquals( System.Threading.Interlocked
-                    .CompareExchange( ref m_instrumentTimerTicksEventHandler, LocalNew, Temp ), Temp ) );
+                    current = m_instrumentTimerTicksEventHandler;
+                    combined = ( EventHandler )Delegate.Remove( current, value );
+                } while( !ReferenceEquals( Interlocked
+                    .CompareExchange( ref m_instrumentTimerTicksEventHandler, combined, current ), current ) );
             }
         }
 
         /// <summary>
         /// TiltChangedEventHandler for a tilt changed event.
         /// </summary>
-        private EventHandler<TiltChangedEventArgs> m_tiltChangedTicksEventHandler;
+        private EventHandler<TiltChangedEventArgs> m_tiltChangedEventHandler;
         
         /// <summary>
         /// The event that gets raised when the instrument tilt changes.
@@ -175,28 +175,28 @@ namespace Brimeto.Ssi.Driver.MockBase
         {
             add
             {
-                EventHandler<TiltChangedEventArgs> LocalNew, Temp;
+                EventHandler<TiltChangedEventArgs> combined, current;
                 do
                 {
                     // This uses the same compare-and-retry pattern as the timer event.
-                    Temp = m_tiltChangedTicksEventHandler;
-                    LocalNew = (EventHandler<TiltChangedEventArgs>)Delegate.Combine(Temp, value);
-                } while (!ReferenceEquals( System.Threading.Interlocked
-                    .CompareExchange(ref m_tiltChangedTicksEventHandler, LocalNew, Temp), Temp));
+                    current = m_tiltChangedEventHandler;
+                    combined = (EventHandler<TiltChangedEventArgs>)Delegate.Combine(current, value);
+                } while (!ReferenceEquals( Interlocked
+                    .CompareExchange(ref m_tiltChangedEventHandler, combined, current), current));
             }
             remove
             {
-                EventHandler<TiltChangedEventArgs> LocalNew, Temp;
+                EventHandler<TiltChangedEventArgs> combined, current;
                 do
                 {
                     // This uses the same compare-and-retry pattern as the timer event's remove.
-                    Temp = m_tiltChangedTicksEventHandler;
-                    LocalNew = (EventHandler<TiltChangedEventArgs>)Delegate.Remove(Temp, value);
-                } while (!ReferenceEquals( System.Threading.Interlocked
-                    .CompareExchange(ref m_tiltChangedTicksEventHandler, LocalNew, Temp), Temp));
+                    current = m_tiltChangedEventHandler;
+                    combined = (EventHandler<TiltChangedEventArgs>)Delegate.Remove(current, value);
+                } while (!ReferenceEquals( Interlocked
+                    .CompareExchange(ref m_tiltChangedEventHandler, combined, current), current));
             }
         }
-        #endregion IMockInstrumentHw Members
+        #endregion Events
 
         /*  GET/SET/IS SECTION */
 
@@ -308,13 +308,13 @@ namespace Brimeto.Ssi.Driver.MockBase
                 // Each step starts from a noisy copy of the current angles, not the exact ones, and
                 // the vertical step builds on the horizontal one.
                 var randomizedIdleAngles = GetRandomizedIdleAngles();
-                var aDif = m_idleAngles.HorizontalAngle - targetedAngles.HorizontalAngle;
-                if( Math.Abs( aDif ) > 0.1 )
-                { randomizedIdleAngles = m_idleAngles = SphericalAngles.Add( randomizedIdleAngles, -deltaHorizontal * Math.Sign( aDif ), 0.0 ); }
-                var rDif = m_idleAngles.VerticalAngle - targetedAngles.VerticalAngle;
-                if( Math.Abs( rDif ) > 0.1 )
+                var horizontalDifference = m_idleAngles.HorizontalAngle - targetedAngles.HorizontalAngle;
+                if( Math.Abs( horizontalDifference ) > 0.1 )
+                { randomizedIdleAngles = m_idleAngles = SphericalAngles.Add( randomizedIdleAngles, -deltaHorizontal * Math.Sign( horizontalDifference ), 0.0 ); }
+                var verticalDifference = m_idleAngles.VerticalAngle - targetedAngles.VerticalAngle;
+                if( Math.Abs( verticalDifference ) > 0.1 )
                 {
-                    m_idleAngles = SphericalAngles.Add( randomizedIdleAngles, 0.0, -deltaVertical * Math.Sign( rDif ) );
+                    m_idleAngles = SphericalAngles.Add( randomizedIdleAngles, 0.0, -deltaVertical * Math.Sign( verticalDifference ) );
                 }
                 WaitTimeOut( 200 );
             }
@@ -503,7 +503,7 @@ namespace Brimeto.Ssi.Driver.MockBase
             // The joystick speeds are added on every tick, so they are amounts per tick, not per
             // second. The tilt event below sees the moved angles.
             m_idleAngles = SphericalAngles.Add( GetRandomizedIdleAngles(), m_horizontalSpeed, m_verticalSpeed );
-            var tiltHandler = m_tiltChangedTicksEventHandler;
+            var tiltHandler = m_tiltChangedEventHandler;
             if (tiltHandler != null)
             {
                 tiltHandler(this, new TiltChangedEventArgs(GetTilt()));
